@@ -17,6 +17,8 @@ namespace System.Runtime.CompilerServices
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Event | AttributeTargets.Field | AttributeTargets.GenericParameter | AttributeTargets.Parameter | AttributeTargets.Property | AttributeTargets.ReturnValue, AllowMultiple = false, Inherited = false)]
     internal sealed partial class NullableAttribute : System.Attribute
     {
+        public readonly System.Byte[] NullableFlags;
+
         /// <summary>
         /// A single byte applies one nullability state to the whole type, including every nested
         /// generic argument, so it is stored as a one-element array.
@@ -39,6 +41,8 @@ namespace System.Runtime.CompilerServices
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Delegate | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Struct, AllowMultiple = false, Inherited = false)]
     internal sealed partial class NullableContextAttribute : System.Attribute
     {
+        public readonly System.Byte Flag;
+
         /// <summary>
         /// Sets the default nullability for members inside this scope that carry no
         /// NullableAttribute of their own.
@@ -52,6 +56,8 @@ namespace System.Runtime.CompilerServices
     [AttributeUsage(AttributeTargets.Module, AllowMultiple = false, Inherited = false)]
     internal sealed partial class RefSafetyRulesAttribute : System.Attribute
     {
+        public readonly System.Int32 Version;
+
         /// <summary>
         /// The compiler marks the module with the ref-safety rules version it compiled under, so
         /// readers apply the matching lifetime rules for ref and span values.
