@@ -23,18 +23,18 @@ namespace System.Runtime.CompilerServices
         /// A single byte applies one nullability state to the whole type, including every nested
         /// generic argument, so it is stored as a one-element array.
         /// </summary>
-        public NullableAttribute(System.Byte a)
+        public NullableAttribute(System.Byte flag)
         {
-            NullableFlags = new Byte[] { a };
+            NullableFlags = new Byte[] { flag };
         }
 
         /// <summary>
         /// One byte per type component in declaration order, outer type first. The array is kept as
         /// passed, without a copy or a length check.
         /// </summary>
-        public NullableAttribute(System.Byte[] a)
+        public NullableAttribute(System.Byte[] flags)
         {
-            NullableFlags = a;
+            NullableFlags = flags;
         }
     }
 
@@ -47,9 +47,9 @@ namespace System.Runtime.CompilerServices
         /// Sets the default nullability for members inside this scope that carry no
         /// NullableAttribute of their own.
         /// </summary>
-        public NullableContextAttribute(System.Byte a)
+        public NullableContextAttribute(System.Byte flag)
         {
-            Flag = a;
+            Flag = flag;
         }
     }
 
@@ -62,9 +62,9 @@ namespace System.Runtime.CompilerServices
         /// The compiler marks the module with the ref-safety rules version it compiled under, so
         /// readers apply the matching lifetime rules for ref and span values.
         /// </summary>
-        public RefSafetyRulesAttribute(System.Int32 a)
+        public RefSafetyRulesAttribute(System.Int32 version)
         {
-            Version = a;
+            Version = version;
         }
     }
     
